@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading; 
 using System.Runtime.CompilerServices;
-using Report.MainReport.Common;
-using Report.MainReport.Properties;
 
 namespace Report.MainReport.BackTaskBar
 {

@@ -1,0 +1,9 @@
+namespace Editor.Domain.EditorDB
+{
+	/// <summary>
+	/// Base of MLogRpt; no file names a field of it, so it holds none.
+	/// </summary>
+	public class JW_LogRpt
+	{
+	}
+}
