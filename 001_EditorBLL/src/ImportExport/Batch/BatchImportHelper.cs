@@ -75,7 +75,7 @@ namespace Editor.BLL.ImportExport.Batch
             }
             catch (Exception ex)
             {
-                LogManager.DRmcaeDS5().Print.Error("读取导入文件异常：", ex);
+                LogManager.GetInstance().Print.Error("读取导入文件异常：", ex);
                 imRes.Result = false;
                 imRes.Message = ex.Message;
                 return imRes;
@@ -113,7 +113,7 @@ namespace Editor.BLL.ImportExport.Batch
             }
             catch (Exception ex)
             {
-                LogManager.DRmcaeDS5().Print.Error(ex);
+                LogManager.GetInstance().Print.Error(ex);
                 return ex.Message;
             }
         }

@@ -1,0 +1,7 @@
+namespace Editor.Domain.Common.Report
+{
+    public class GridReportFilter
+    {
+        public bool IsShowReport { get; set; }
+    }
+}
