@@ -9,6 +9,7 @@ using Editor.DalInterface.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
+using Editor.Domain.EditorDB;
 using Editor.Domain.Kill;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -85,7 +86,7 @@ namespace Tests
             Insert(1, 10, "a", 0, EMatchType.None, false, ETagType.None);
             Insert(2, 20, "b", 0, EMatchType.None, false, ETagType.None);
             Insert(3, 10, "c", 0, EMatchType.None, false, ETagType.None);
-            List<SqlWhere> tWheres = new List<SqlWhere> { new SqlWhere { ColumnName = "GroupUUID", Value = 10L } };
+            List<SqlWhere> tWheres = new List<SqlWhere> { new SqlWhere { ColumnName = JW_Keyword.GroupUUID, Value = 10L } };
 
             Assert.Equal(new long[] { 1, 3 }, BKeyword.GetListUuids(new TaskCommand(), key, new GridReportFilter(), tWheres).OrderBy(p => p));
             Assert.Empty(BKeyword.GetListUuids(new TaskCommand(), key, new GridReportFilter { IsShowReport = true }, tWheres));
