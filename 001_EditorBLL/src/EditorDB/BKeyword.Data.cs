@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The keywords that meet the conditions, from the union of the keyword tables.
+        /// The keywords that meet the conditions, read through the union select.
         /// </summary>
         private static List<MKeyword> GetListUnion(DBKey aKey, List<SqlWhere> aWheres, string aGroupBy, string aOrderBy, SqlColumn[] aColumns)
         {
