@@ -89,10 +89,13 @@ namespace Tests
             List<SqlWhere> tWheres = new List<SqlWhere> { new SqlWhere { ColumnName = JW_Keyword.GroupUUID, Value = 10L } };
 
             Assert.Equal(new long[] { 1, 3 }, BKeyword.GetListUuids(new TaskCommand(), key, new GridReportFilter(), tWheres).OrderBy(p => p));
-            Assert.Empty(BKeyword.GetListUuids(new TaskCommand(), key, new GridReportFilter { IsShowReport = true }, tWheres));
+            Assert.Equal(new long[] { 1, 3 }, BKeyword.GetListUuids(new TaskCommand(), key, new GridReportFilter { IsShowReport = true }, tWheres).OrderBy(p => p));
             Assert.Null(BKeyword.GetListUuids(new TaskCommand { IsCancel = true }, key, new GridReportFilter(), tWheres));
         }
 
+        /// <summary>
+        /// A keyword with no live copy beside it (c, d) is no duplicate and stays.
+        /// </summary>
         [Fact]
         public void DelKeywordByFilterDeletesTheOnePausedCopyOfAGroup()
         {
@@ -102,31 +105,34 @@ namespace Tests
             Insert(4, 10, "b", 0, EMatchType.None, true, ETagType.None);
             Insert(5, 10, "b", 0, EMatchType.None, true, ETagType.None);
             Insert(6, 10, "b", 0, EMatchType.None, false, ETagType.None);
+            Insert(7, 10, "c", 0, EMatchType.None, false, ETagType.AddDel);
+            Insert(8, 10, "c", 0, EMatchType.None, true, ETagType.None);
+            Insert(9, 10, "d", 0, EMatchType.None, true, ETagType.None);
 
             AdvEditResult tRes = Dedup(EDataType.Group, false);
 
             Assert.True(tRes.Result);
             Assert.Equal(1, tRes.SuccessCount);
-            Assert.Equal(new[] { 2L }, Rows().Where(p => (ETagType)p[4] == ETagType.AddDel).Select(p => (long)p[0]));
+            Assert.Equal(new[] { 2L, 7L }, Rows().Where(p => (ETagType)p[4] == ETagType.AddDel).Select(p => (long)p[0]));
         }
 
         /// <summary>
         /// With IsSamePhrash, phrase-matched copies on other devices are one group, the rest one
-        /// group a device.
+        /// group a device; a picked row tagged Add is deleted.
         /// </summary>
         [Fact]
         public void DelKeywordByFilterKeysOnlyNonPhraseRowsByDevice()
         {
-            Insert(1, 10, "a", 1, EMatchType.BroadWord, true, ETagType.None);
-            Insert(2, 10, "a", 2, EMatchType.BroadWord, true, ETagType.None);
-            Insert(3, 10, "b", 1, EMatchType.None, true, ETagType.Add);
-            Insert(4, 10, "b", 2, EMatchType.None, true, ETagType.Add);
+            Insert(1, 10, "a", 1, EMatchType.BroadWord, true, ETagType.Add);
+            Insert(2, 10, "a", 2, EMatchType.BroadWord, false, ETagType.None);
+            Insert(3, 10, "b", 1, EMatchType.None, true, ETagType.None);
+            Insert(4, 10, "b", 2, EMatchType.None, false, ETagType.None);
 
             AdvEditResult tRes = Dedup(EDataType.Account, true);
 
-            Assert.Equal(2, tRes.SuccessCount);
-            Assert.Equal(new[] { 1L, 2L }, Rows().Select(p => (long)p[0]));
-            Assert.Equal(ETagType.None, TagOf(1));
+            Assert.Equal(1, tRes.SuccessCount);
+            Assert.Equal(new[] { 2L, 3L, 4L }, Rows().Select(p => (long)p[0]));
+            Assert.Equal(ETagType.None, TagOf(3));
         }
 
         [Fact]
@@ -135,6 +141,7 @@ namespace Tests
             Insert(1, 10, "a", 0, EMatchType.None, false, ETagType.Add);
             Insert(2, 10, "b", 0, EMatchType.None, false, ETagType.None);
             Insert(3, 20, "c", 0, EMatchType.None, false, ETagType.None);
+            Insert(4, 10, "d", 0, EMatchType.None, false, ETagType.AddDel);
             GridIndexFactory tGrid = new GridIndexFactory();
             TreeEditStatusFactory tTree = new TreeEditStatusFactory();
 

@@ -64,6 +64,7 @@ namespace Editor.BLL.EditorDB
         private static List<MKeyword> ReadList(DbCommand aCom, SqlColumn[] aColumns)
         {
             List<MKeyword> tRes = new List<MKeyword>();
+            using (aCom)
             using (DbDataReader tReader = OKy0w2OgYZ.ExecuteReader(aCom))
             {
                 while (tReader.Read())
@@ -82,7 +83,8 @@ namespace Editor.BLL.EditorDB
         private static bool Delete(TaskCommand aComm, DBKey aKey, List<long> aUuids)
         {
             if (aComm.IsCancel) { return false; }
-            SqlColumn[] tSyncs = new SqlColumn[0];
+            SqlColumn[] tSyncs = new SqlColumn[]{
+                new SqlColumn {  ColumnName = JW_Keyword.Tag, TableName = JW_Keyword.TableName  }};
             using (DbConnection tConn = new DBHelper(aKey).Conn)
             {
                 List<SqlWhere> tWhere = new List<SqlWhere> { OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, aUuids) };
@@ -98,6 +100,8 @@ namespace Editor.BLL.EditorDB
         private static void RepeatValid(DbConnection aConn, List<long> aGroupUuids)
         {
             SqlColumn[] tSyncs = new SqlColumn[]{
+                new SqlColumn {  ColumnName = JW_Keyword.GroupUUID, TableName = JW_Keyword.TableName  },
+                new SqlColumn {  ColumnName = JW_Keyword.Tag, TableName = JW_Keyword.TableName  },
                 new SqlColumn {  ColumnName = JW_Keyword.Keyword, TableName = JW_Keyword.TableName  }};
             List<SqlWhere> tWhere = new List<SqlWhere> { OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.GroupUUID, aGroupUuids) };
             List<MKeyword> tRows = ReadList(OKy0w2OgYZ.GetSelectCommand(aConn, tWhere, null, JW_Keyword.UUID, tSyncs), tSyncs);
@@ -112,8 +116,8 @@ namespace Editor.BLL.EditorDB
         private static void Remove(DbConnection aConn, List<MKeyword> aModels)
         {
             string[] tUpdSyncs = new string[] { JW_Keyword.Tag, JW_Keyword.LastUpdateTime };
-            DbCommand tComTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, tUpdSyncs);
-            DbCommand tComDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
+            using DbCommand tComTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, tUpdSyncs);
+            using DbCommand tComDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
             foreach (MKeyword tModel in aModels)
             {
                 DbCommand tCom = tComDel;

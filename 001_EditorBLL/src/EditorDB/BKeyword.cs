@@ -41,6 +41,8 @@ namespace Editor.BLL.EditorDB
                 //要同步的字段
                 SqlColumn[] tSyncs = new SqlColumn[]{
                 new SqlColumn {  ColumnName = JW_Keyword.UUID, TableName = JW_Keyword.TableName  },
+                new SqlColumn {  ColumnName = JW_Keyword.GroupUUID, TableName = JW_Keyword.TableName  },
+                new SqlColumn {  ColumnName = JW_Keyword.Tag, TableName = JW_Keyword.TableName  },
                 new SqlColumn {  ColumnName = JW_Keyword.CustomKwgType, TableName = JW_Keyword.TableName  },
                 new SqlColumn {  ColumnName = JW_Keyword.Field1, TableName = JW_Keyword.TableName  }   };
                 string[] updSyncs = new string[] { JW_Keyword.Tag, JW_Keyword.LastUpdateTime };
@@ -55,11 +57,11 @@ namespace Editor.BLL.EditorDB
                 tWhere.Add(tGroupUUIDWhere); 
                                       
                 //语句
-                DbCommand comLoad = OKy0w2OgYZ.GetSelectCommand(aConn, tWhere, null, null, tSyncs);
+                using DbCommand comLoad = OKy0w2OgYZ.GetSelectCommand(aConn, tWhere, null, null, tSyncs);
                 // The update and delete commands are built once and reused for every row. Only the
                 // UUID parameter changes on each pass.
-                DbCommand comTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, updSyncs);
-                DbCommand comDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
+                using DbCommand comTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, updSyncs);
+                using DbCommand comDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
 
                 //读取数据添加的单元的数据
                 using (DbDataReader tReader = OKy0w2OgYZ.ExecuteReader(comLoad))
@@ -73,10 +75,12 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel) { return false; }
                             MKeyword tModel = new MKeyword();
                             ReaderToModel(tReader, tModel, tSyncs);
+                            // A row tagged AddDel is already deleted, so it is not moved.
+                            if (tModel.Tag == ETagType.AddDel) { continue; }
                             long tGuid = GuidFactory.GetGuid(aKey);
 
                             //AddNew
-                            DbCommand addComm = OKy0w2OgYZ.GetDeleteReAddCommand(aConn, tModel.UUID,
+                            using DbCommand addComm = OKy0w2OgYZ.GetDeleteReAddCommand(aConn, tModel.UUID,
                                 aNewPlanUUID, 0, aNewGroupUUID, 0L, tGuid);
                             OKy0w2OgYZ.ExecuteNonQuery(addComm);
                             aGridAgent.Add(EDataType.Keyword, aNewGroupUUID, tGuid);
@@ -196,6 +200,8 @@ namespace Editor.BLL.EditorDB
                     // handed back to the caller through aUuidWheres.
                     SqlWhere tUuidWhere = OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, tUuids);
                     aUuidWheres.Add(tUuidWhere);
+                    // Rows tagged AddDel are already deleted and are no copy of a live keyword.
+                    tLoadAll.RemoveAll(p => p.Tag == ETagType.AddDel);
 
                     // These match types are the ones treated as phrase matches when the phrase
                     // setting is on.
@@ -237,7 +243,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             var _ToListc = item.ToList();
 
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -262,7 +268,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             var _ToListc = item.ToList();
 
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -287,7 +293,7 @@ namespace Editor.BLL.EditorDB
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device))
                                     {
                                         var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count != 0)
+                                        if (_ToListc != null && _ToListc.Count > 1)
                                         {
                                             MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -308,7 +314,7 @@ namespace Editor.BLL.EditorDB
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.IsExcludeUuid))
                                 {
                                     var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count != 0)
+                                    if (_ToListc != null && _ToListc.Count > 1)
                                     {
                                         MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -347,7 +353,7 @@ namespace Editor.BLL.EditorDB
                                         Parallel.ForEach(_PhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue), item =>
                                         {
                                             var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -368,7 +374,7 @@ namespace Editor.BLL.EditorDB
                                         Parallel.ForEach(_NotPhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.LandingPageValue), item =>
                                         {
                                             var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -393,7 +399,7 @@ namespace Editor.BLL.EditorDB
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.LandingPageValue))
                                     {
                                         var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count != 0)
+                                        if (_ToListc != null && _ToListc.Count > 1)
                                         {
                                             MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -414,7 +420,7 @@ namespace Editor.BLL.EditorDB
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PVgTypeValue + p.DestinationUrl))
                                 {
                                     var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count != 0)
+                                    if (_ToListc != null && _ToListc.Count > 1)
                                     {
                                         MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -453,7 +459,7 @@ namespace Editor.BLL.EditorDB
                                         Parallel.ForEach(_PhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue), item =>
                                         {
                                             var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -474,7 +480,7 @@ namespace Editor.BLL.EditorDB
                                         Parallel.ForEach(_NotPhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device), item =>
                                         {
                                             var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count != 0)
+                                            if (_ToListc != null && _ToListc.Count > 1)
                                             {
                                                 MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -497,7 +503,7 @@ namespace Editor.BLL.EditorDB
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device))
                                     {
                                         var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count != 0)
+                                        if (_ToListc != null && _ToListc.Count > 1)
                                         {
                                             MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -516,7 +522,7 @@ namespace Editor.BLL.EditorDB
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.IsExcludeUuid))
                                 {
                                     var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count != 0)
+                                    if (_ToListc != null && _ToListc.Count > 1)
                                     {
                                         MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
 
@@ -555,8 +561,8 @@ namespace Editor.BLL.EditorDB
                     return tRes;
                 }
 
-                // The picked rows, one from each group where exactly one row matched, are passed
-                // to Delete. If Delete fails, the result reports failure and no count is set.
+                // The picked rows, one from each group of copies where exactly one row matched, are
+                // passed to Delete. If Delete fails, the result reports failure and no count is set.
                 if (!Delete(aComm, aKey, tKeywordUuids))
                 {
                     tRes.Result = false;
@@ -605,10 +611,14 @@ namespace Editor.BLL.EditorDB
                 //查询
                 DBHelper tDBH = new DBHelper(aKey);
                 DbCommand tCom = null;
-                // The select command is built only for the non-report view.
+                // The plain view reads the union select, the report view the keyword table.
                 if (!aReportFilter.IsShowReport)
                 {
                     tCom = OKy0w2OgYZ.GetSelectUnionCommand(tDBH.Conn, aWheres, null, null, tSyncs);
+                }
+                else
+                {
+                    tCom = OKy0w2OgYZ.GetSelectCommand(tDBH.Conn, aWheres, null, null, tSyncs);
                 }
 
                 //返回

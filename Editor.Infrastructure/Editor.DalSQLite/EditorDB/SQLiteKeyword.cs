@@ -27,7 +27,7 @@ namespace Editor.DalSQLite.EditorDB
         /// The row's identity and state columns, which every select returns.
         /// </summary>
         private static readonly string[] stateColumns = new string[] { JW_Keyword.UUID, JW_Keyword.PlanUUID,
-            JW_Keyword.GroupUUID, JW_Keyword.Tag, JW_Keyword.PVgTypeValue, JW_Keyword.PhrashType, JW_Keyword.LandingPageValue,
+            JW_Keyword.PVgTypeValue, JW_Keyword.PhrashType, JW_Keyword.LandingPageValue,
             JW_Keyword.AuditStatus, JW_Keyword.Status, JW_Keyword.Pause, JW_Keyword.IsParity };
 
         public SqlWhere GetWhereEqual(ESqlConnectionSign aSign, string aColumn, object aValue)
