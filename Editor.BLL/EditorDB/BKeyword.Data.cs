@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// The keyword table's data access.
         /// </summary>
-        private static readonly IKeyword OKy0w2OgYZ = DalFactory.CreateKeyword();
+        private static readonly IKeyword KeywordDal = DalFactory.CreateKeyword();
 
         /// <summary>
         /// Fills the model from every column the reader holds: aColumns and the row's identity and
@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
         {
             using (DbConnection tConn = new DBHelper(aKey).Conn)
             {
-                return ReadList(OKy0w2OgYZ.GetSelectUnionCommand(tConn, aWheres, aGroupBy, aOrderBy, aColumns), aColumns);
+                return ReadList(KeywordDal.GetSelectUnionCommand(tConn, aWheres, aGroupBy, aOrderBy, aColumns), aColumns);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
         {
             List<MKeyword> tRes = new List<MKeyword>();
             using (aCom)
-            using (DbDataReader tReader = OKy0w2OgYZ.ExecuteReader(aCom))
+            using (DbDataReader tReader = KeywordDal.ExecuteReader(aCom))
             {
                 while (tReader.Read())
                 {
@@ -87,8 +87,8 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn {  ColumnName = JW_Keyword.Tag, TableName = JW_Keyword.TableName  }};
             using (DbConnection tConn = new DBHelper(aKey).Conn)
             {
-                List<SqlWhere> tWhere = new List<SqlWhere> { OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, aUuids) };
-                Remove(tConn, ReadList(OKy0w2OgYZ.GetSelectCommand(tConn, tWhere, null, null, tSyncs), tSyncs));
+                List<SqlWhere> tWhere = new List<SqlWhere> { KeywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, aUuids) };
+                Remove(tConn, ReadList(KeywordDal.GetSelectCommand(tConn, tWhere, null, null, tSyncs), tSyncs));
             }
             return true;
         }
@@ -103,8 +103,8 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn {  ColumnName = JW_Keyword.GroupUUID, TableName = JW_Keyword.TableName  },
                 new SqlColumn {  ColumnName = JW_Keyword.Tag, TableName = JW_Keyword.TableName  },
                 new SqlColumn {  ColumnName = JW_Keyword.Keyword, TableName = JW_Keyword.TableName  }};
-            List<SqlWhere> tWhere = new List<SqlWhere> { OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.GroupUUID, aGroupUuids) };
-            List<MKeyword> tRows = ReadList(OKy0w2OgYZ.GetSelectCommand(aConn, tWhere, null, JW_Keyword.UUID, tSyncs), tSyncs);
+            List<SqlWhere> tWhere = new List<SqlWhere> { KeywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.GroupUUID, aGroupUuids) };
+            List<MKeyword> tRows = ReadList(KeywordDal.GetSelectCommand(aConn, tWhere, null, JW_Keyword.UUID, tSyncs), tSyncs);
             Remove(aConn, tRows.Where(p => p.Tag != ETagType.AddDel)
                 .GroupBy(p => new { p.GroupUUID, p.Keyword }).SelectMany(p => p.Skip(1)).ToList());
         }
@@ -116,8 +116,8 @@ namespace Editor.BLL.EditorDB
         private static void Remove(DbConnection aConn, List<MKeyword> aModels)
         {
             string[] tUpdSyncs = new string[] { JW_Keyword.Tag, JW_Keyword.LastUpdateTime };
-            using DbCommand tComTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, tUpdSyncs);
-            using DbCommand tComDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
+            using DbCommand tComTag = KeywordDal.GetUpdateCommand(aConn, 0, tUpdSyncs);
+            using DbCommand tComDel = KeywordDal.GetDeleteCommand(aConn, 0);
             foreach (MKeyword tModel in aModels)
             {
                 DbCommand tCom = tComDel;
@@ -125,11 +125,11 @@ namespace Editor.BLL.EditorDB
                 {
                     tModel.Tag = ETagType.AddDel;
                     tModel.LastUpdateTime = DateTime.Now;
-                    OKy0w2OgYZ.SetParameter(tComTag, tModel, tUpdSyncs);
+                    KeywordDal.SetParameter(tComTag, tModel, tUpdSyncs);
                     tCom = tComTag;
                 }
-                OKy0w2OgYZ.SetParameter(tCom, JW_Keyword.UUID, tModel.UUID);
-                OKy0w2OgYZ.ExecuteNonQuery(tCom);
+                KeywordDal.SetParameter(tCom, JW_Keyword.UUID, tModel.UUID);
+                KeywordDal.ExecuteNonQuery(tCom);
             }
         }
     }

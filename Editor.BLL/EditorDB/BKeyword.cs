@@ -53,18 +53,18 @@ namespace Editor.BLL.EditorDB
                 //添加本次待删除的单元
                 List<SqlWhere> tWhere = new List<SqlWhere>();
                 // Only the rows of the old group are loaded.
-                SqlWhere tGroupUUIDWhere = OKy0w2OgYZ.GetWhereEqual(ESqlConnectionSign.And, JW_Keyword.GroupUUID, aOldGroupUUID);
+                SqlWhere tGroupUUIDWhere = KeywordDal.GetWhereEqual(ESqlConnectionSign.And, JW_Keyword.GroupUUID, aOldGroupUUID);
                 tWhere.Add(tGroupUUIDWhere); 
                                       
                 //语句
-                using DbCommand comLoad = OKy0w2OgYZ.GetSelectCommand(aConn, tWhere, null, null, tSyncs);
+                using DbCommand comLoad = KeywordDal.GetSelectCommand(aConn, tWhere, null, null, tSyncs);
                 // The update and delete commands are built once and reused for every row. Only the
                 // UUID parameter changes on each pass.
-                using DbCommand comTag = OKy0w2OgYZ.GetUpdateCommand(aConn, 0, updSyncs);
-                using DbCommand comDel = OKy0w2OgYZ.GetDeleteCommand(aConn, 0);
+                using DbCommand comTag = KeywordDal.GetUpdateCommand(aConn, 0, updSyncs);
+                using DbCommand comDel = KeywordDal.GetDeleteCommand(aConn, 0);
 
                 //读取数据添加的单元的数据
-                using (DbDataReader tReader = OKy0w2OgYZ.ExecuteReader(comLoad))
+                using (DbDataReader tReader = KeywordDal.ExecuteReader(comLoad))
                 {
                     if (tReader != null)
                     {
@@ -80,17 +80,17 @@ namespace Editor.BLL.EditorDB
                             long tGuid = GuidFactory.GetGuid(aKey);
 
                             //AddNew
-                            using DbCommand addComm = OKy0w2OgYZ.GetDeleteReAddCommand(aConn, tModel.UUID,
+                            using DbCommand addComm = KeywordDal.GetDeleteReAddCommand(aConn, tModel.UUID,
                                 aNewPlanUUID, 0, aNewGroupUUID, 0L, tGuid);
-                            OKy0w2OgYZ.ExecuteNonQuery(addComm);
+                            KeywordDal.ExecuteNonQuery(addComm);
                             aGridAgent.Add(EDataType.Keyword, aNewGroupUUID, tGuid);
 
                             //Tag
                             if (tModel.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Keyword, tModel.UUID);
-                                OKy0w2OgYZ.SetParameter(comDel, JW_Keyword.UUID, tModel.UUID);
-                                OKy0w2OgYZ.ExecuteNonQuery(comDel);
+                                KeywordDal.SetParameter(comDel, JW_Keyword.UUID, tModel.UUID);
+                                KeywordDal.ExecuteNonQuery(comDel);
                             }
                             else
                             {
@@ -99,9 +99,9 @@ namespace Editor.BLL.EditorDB
                                 // it.
                                 tModel.Tag = ETagType.AddDel;
                                 tModel.LastUpdateTime = DateTime.Now;
-                                OKy0w2OgYZ.SetParameter(comTag, JW_Keyword.UUID, tModel.UUID);
-                                OKy0w2OgYZ.SetParameter(comTag, tModel, updSyncs);
-                                OKy0w2OgYZ.ExecuteNonQuery(comTag);
+                                KeywordDal.SetParameter(comTag, JW_Keyword.UUID, tModel.UUID);
+                                KeywordDal.SetParameter(comTag, tModel, updSyncs);
+                                KeywordDal.ExecuteNonQuery(comTag);
                             }
 
                             // The dictionary works as a set of group ids, so a group seen many
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                     List<long> tUuids = tLoadAll.Select(p => p.UUID).ToList();
                     // This condition lists every loaded row, not just the picked ones. It is
                     // handed back to the caller through aUuidWheres.
-                    SqlWhere tUuidWhere = OKy0w2OgYZ.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, tUuids);
+                    SqlWhere tUuidWhere = KeywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, tUuids);
                     aUuidWheres.Add(tUuidWhere);
                     // Rows tagged AddDel are already deleted and are no copy of a live keyword.
                     tLoadAll.RemoveAll(p => p.Tag == ETagType.AddDel);
@@ -614,15 +614,15 @@ namespace Editor.BLL.EditorDB
                 // The plain view reads the union select, the report view the keyword table.
                 if (!aReportFilter.IsShowReport)
                 {
-                    tCom = OKy0w2OgYZ.GetSelectUnionCommand(tDBH.Conn, aWheres, null, null, tSyncs);
+                    tCom = KeywordDal.GetSelectUnionCommand(tDBH.Conn, aWheres, null, null, tSyncs);
                 }
                 else
                 {
-                    tCom = OKy0w2OgYZ.GetSelectCommand(tDBH.Conn, aWheres, null, null, tSyncs);
+                    tCom = KeywordDal.GetSelectCommand(tDBH.Conn, aWheres, null, null, tSyncs);
                 }
 
                 //返回
-                using (DbDataReader tReader = OKy0w2OgYZ.ExecuteReader(tCom))
+                using (DbDataReader tReader = KeywordDal.ExecuteReader(tCom))
                 {
                     if (tReader != null)
                     {
