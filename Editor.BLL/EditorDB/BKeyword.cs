@@ -29,8 +29,6 @@ namespace Editor.BLL.EditorDB
         /// <param name="aNewPlanUUID"></param>
         /// <param name="aNewGroupUUID"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool ParentDeleteReAdd(TaskCommand aComm, DbConnection aConn, DBKey aKey, GridIndexFactory aGridAgent, 
             TreeEditStatusFactory aTreeStatus,
             long aOldGroupUUID, long aNewPlanUUID, long aNewGroupUUID)
@@ -142,8 +140,6 @@ namespace Editor.BLL.EditorDB
         /// <param name="aWhere"></param>
         /// <param name="aType"></param>
         /// <returns>编辑结果</returns>
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult DelKeywordByFilter(
             TaskCommand aComm,
             DBKey aKey,
@@ -593,8 +589,6 @@ namespace Editor.BLL.EditorDB
         /// <param name="aReportFilter"></param>
         /// <param name="aWheres"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static List<long> GetListUuids(TaskCommand aComm, DBKey aKey, 
             GridReportFilter aReportFilter, List<SqlWhere> aWheres)
         {
@@ -650,8 +644,6 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         /// <param name="aSourceList"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static MKeyword PickSingleMatch(List<MKeyword> aSourceList, EDelRepeatKeywordType aDelType)
         {
             MKeyword _Quaternary = null;
