@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                 string[] updSyncs = new string[] { JW_Keyword.Tag, JW_Keyword.LastUpdateTime };
 
                 // 检测哪些单元被重复删除
-                ConcurrentDictionary<long, long> repeatKeywords = new ConcurrentDictionary<long, long>();
+                ConcurrentDictionary<long, long> repeatGroupUuids = new ConcurrentDictionary<long, long>();
               
                 //添加本次待删除的单元
                 List<SqlWhere> tWhere = new List<SqlWhere>();
@@ -104,16 +104,16 @@ namespace Editor.BLL.EditorDB
 
                             // The dictionary works as a set of group ids, so a group seen many
                             // times is checked only once.
-                            repeatKeywords[tModel.GroupUUID] = tModel.GroupUUID;
+                            repeatGroupUuids[tModel.GroupUUID] = tModel.GroupUUID;
                             aTreeStatus.Add(EDataType.Keyword, tModel.GroupUUID);
                         }
                     }
                 }
 
                 //检查重复性
-                if (EditorConfig.IgnoreRepeatCheck == 0 && repeatKeywords.Count > 0)
+                if (EditorConfig.IgnoreRepeatCheck == 0 && repeatGroupUuids.Count > 0)
                 {
-                    RepeatValid(aConn, repeatKeywords.Keys.ToList());
+                    RepeatValid(aConn, repeatGroupUuids.Keys.ToList());
                 }
            
                 //返回
@@ -216,10 +216,10 @@ namespace Editor.BLL.EditorDB
                                     // phrase match types listed in phrashType and a false key for
                                     // the rest. If a side has no rows, its list stays empty and
                                     // its ForEach does nothing.
-                                    var llists = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
+                                    var tPhrashGroups = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
                                     List<MKeyword> _PhrashList = new List<MKeyword>();
                                     List<MKeyword> _NotPhrashList = new List<MKeyword>();
-                                    foreach (var item in llists)
+                                    foreach (var item in tPhrashGroups)
                                     {
                                         if (item.Key)//true的
                                         {
@@ -237,21 +237,21 @@ namespace Editor.BLL.EditorDB
                                         //词组匹配：高&&低&&匹配方式
                                         Parallel.ForEach(_PhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue), item =>
                                         {
-                                            var _ToListc = item.ToList();
+                                            var tCopies = item.ToList();
 
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     // The lock is needed because groups from both
                                                     // Parallel.ForEach calls add to this shared list at
                                                     // the same time.
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -262,18 +262,18 @@ namespace Editor.BLL.EditorDB
                                         //非词组有 ：高&&低&&匹配方式&&设备
                                         Parallel.ForEach(_NotPhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device), item =>
                                         {
-                                            var _ToListc = item.ToList();
+                                            var tCopies = item.ToList();
 
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -288,15 +288,15 @@ namespace Editor.BLL.EditorDB
                                     // Every row is keyed with Device, whatever its match type.
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device))
                                     {
-                                        var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count > 1)
+                                        var tCopies = item.ToList();
+                                        if (tCopies != null && tCopies.Count > 1)
                                         {
-                                            MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                            MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                             //取唯一符合条件的
-                                            if (UseUuidClient != null)
+                                            if (tPick != null)
                                             {
-                                                tKeywordUuids.Add(UseUuidClient.UUID);
+                                                tKeywordUuids.Add(tPick.UUID);
                                             }
                                         }
                                     }
@@ -309,15 +309,15 @@ namespace Editor.BLL.EditorDB
                                 // plus IsExcludeUuid.
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.IsExcludeUuid))
                                 {
-                                    var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count > 1)
+                                    var tCopies = item.ToList();
+                                    if (tCopies != null && tCopies.Count > 1)
                                     {
-                                        MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                        MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                         //取唯一符合条件的
-                                        if (UseUuidClient != null)
+                                        if (tPick != null)
                                         {
-                                            tKeywordUuids.Add(UseUuidClient.UUID);
+                                            tKeywordUuids.Add(tPick.UUID);
                                         }
                                     }
                                 }
@@ -331,10 +331,10 @@ namespace Editor.BLL.EditorDB
                             {
                                 if (aSetting.IsSamePhrash)
                                 {
-                                    var llists = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
+                                    var tPhrashGroups = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
                                     List<MKeyword> _PhrashList = new List<MKeyword>();
                                     List<MKeyword> _NotPhrashList = new List<MKeyword>();
-                                    foreach (var item in llists)
+                                    foreach (var item in tPhrashGroups)
                                     {
                                         if (item.Key)//true的
                                         {
@@ -348,17 +348,17 @@ namespace Editor.BLL.EditorDB
                                         //词组匹配：高&&低&&匹配方式
                                         Parallel.ForEach(_PhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue), item =>
                                         {
-                                            var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            var tCopies = item.ToList();
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -369,17 +369,17 @@ namespace Editor.BLL.EditorDB
                                         //非词组有 ：最后访问页&&高&&低&&匹配方式
                                         Parallel.ForEach(_NotPhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.LandingPageValue), item =>
                                         {
-                                            var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            var tCopies = item.ToList();
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -394,15 +394,15 @@ namespace Editor.BLL.EditorDB
                                     // keyed on keyword, price, match value and landing page.
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.LandingPageValue))
                                     {
-                                        var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count > 1)
+                                        var tCopies = item.ToList();
+                                        if (tCopies != null && tCopies.Count > 1)
                                         {
-                                            MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                            MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                             //取唯一符合条件的
-                                            if (UseUuidClient != null)
+                                            if (tPick != null)
                                             {
-                                                tKeywordUuids.Add(UseUuidClient.UUID);
+                                                tKeywordUuids.Add(tPick.UUID);
                                             }
                                         }
                                     }
@@ -415,15 +415,15 @@ namespace Editor.BLL.EditorDB
                                 // PVgTypeValue and DestinationUrl.
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PVgTypeValue + p.DestinationUrl))
                                 {
-                                    var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count > 1)
+                                    var tCopies = item.ToList();
+                                    if (tCopies != null && tCopies.Count > 1)
                                     {
-                                        MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                        MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                         //取唯一符合条件的
-                                        if (UseUuidClient != null)
+                                        if (tPick != null)
                                         {
-                                            tKeywordUuids.Add(UseUuidClient.UUID);
+                                            tKeywordUuids.Add(tPick.UUID);
                                         }
                                     }
                                 }
@@ -437,10 +437,10 @@ namespace Editor.BLL.EditorDB
                             {
                                 if (aSetting.IsSamePhrash)
                                 {
-                                    var llists = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
+                                    var tPhrashGroups = tLoadAll.GroupBy(p => phrashType.Contains(p.PhrashType));
                                     List<MKeyword> _PhrashList = new List<MKeyword>();
                                     List<MKeyword> _NotPhrashList = new List<MKeyword>();
-                                    foreach (var item in llists)
+                                    foreach (var item in tPhrashGroups)
                                     {
                                         if (item.Key)//true的
                                         {
@@ -454,17 +454,17 @@ namespace Editor.BLL.EditorDB
                                         //词组匹配：高&&低&&匹配方式
                                         Parallel.ForEach(_PhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue), item =>
                                         {
-                                            var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            var tCopies = item.ToList();
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -475,17 +475,17 @@ namespace Editor.BLL.EditorDB
                                         //非词组有 ：高&&低&&匹配方式&&设备
                                         Parallel.ForEach(_NotPhrashList.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device), item =>
                                         {
-                                            var _ToListc = item.ToList();
-                                            if (_ToListc != null && _ToListc.Count > 1)
+                                            var tCopies = item.ToList();
+                                            if (tCopies != null && tCopies.Count > 1)
                                             {
-                                                MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                                MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                                 //取唯一符合条件的
-                                                if (UseUuidClient != null)
+                                                if (tPick != null)
                                                 {
                                                     lock (tKeywordUuids)
                                                     {
-                                                        tKeywordUuids.Add(UseUuidClient.UUID);
+                                                        tKeywordUuids.Add(tPick.UUID);
                                                     }
                                                 }
                                             }
@@ -498,15 +498,15 @@ namespace Editor.BLL.EditorDB
                                 {
                                     foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.PriceType + p.PVgTypeValue + p.Device))
                                     {
-                                        var _ToListc = item.ToList();
-                                        if (_ToListc != null && _ToListc.Count > 1)
+                                        var tCopies = item.ToList();
+                                        if (tCopies != null && tCopies.Count > 1)
                                         {
-                                            MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                            MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                             //取唯一符合条件的
-                                            if (UseUuidClient != null)
+                                            if (tPick != null)
                                             {
-                                                tKeywordUuids.Add(UseUuidClient.UUID);
+                                                tKeywordUuids.Add(tPick.UUID);
                                             }
                                         }
                                     }
@@ -517,15 +517,15 @@ namespace Editor.BLL.EditorDB
                             {
                                 foreach (var item in tLoadAll.GroupBy(p => p.Keyword + p.IsExcludeUuid))
                                 {
-                                    var _ToListc = item.ToList();
-                                    if (_ToListc != null && _ToListc.Count > 1)
+                                    var tCopies = item.ToList();
+                                    if (tCopies != null && tCopies.Count > 1)
                                     {
-                                        MKeyword UseUuidClient = PickSingleMatch(_ToListc, aType);
+                                        MKeyword tPick = PickSingleMatch(tCopies, aType);
 
                                         //取唯一符合条件的
-                                        if (UseUuidClient != null)
+                                        if (tPick != null)
                                         {
-                                            tKeywordUuids.Add(UseUuidClient.UUID);
+                                            tKeywordUuids.Add(tPick.UUID);
                                         }
                                     }
                                 }
@@ -646,42 +646,41 @@ namespace Editor.BLL.EditorDB
         /// <returns></returns>
         private static MKeyword PickSingleMatch(List<MKeyword> aSourceList, EDelRepeatKeywordType aDelType)
         {
-            MKeyword _Quaternary = null;
+            MKeyword tPick = null;
             // A null or empty list returns null before any filtering runs. Callers treat null as
             // "nothing to take from this group".
-            if (aSourceList == null || aSourceList.Count == 0) { return _Quaternary; }
+            if (aSourceList == null || aSourceList.Count == 0) { return tPick; }
             try
             {
-                var _Primary = aSourceList;
-                List<MKeyword> _Three = new List<MKeyword>();
+                List<MKeyword> tMatches = new List<MKeyword>();
                 switch (aDelType)
                 {
                     // Each case keeps only the rows in this duplicate group whose state matches
                     // the chosen type. Any enum value with no case here leaves the filtered list
                     // empty, so nothing is picked for that group.
                     case EDelRepeatKeywordType.AuditFirst:
-                        _Three = _Primary.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_FIRST);
+                        tMatches = aSourceList.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_FIRST);
                         break;
                     case EDelRepeatKeywordType.AuditReject:
-                        _Three = _Primary.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_REJECT);
+                        tMatches = aSourceList.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_REJECT);
                         break;
                     case EDelRepeatKeywordType.AuditSuccess:
-                        _Three = _Primary.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_SUCCESS);
+                        tMatches = aSourceList.FindAll(p => p.AuditStatus == ESmallIcon.STATUS_AUDIT_SUCCESS);
                         break;
                     case EDelRepeatKeywordType.pause:
-                        _Three = _Primary.FindAll(p => p.Pause == true);
+                        tMatches = aSourceList.FindAll(p => p.Pause == true);
                         break;
                     case EDelRepeatKeywordType.Running:
-                        _Three = _Primary.FindAll(p => p.Pause == false);
+                        tMatches = aSourceList.FindAll(p => p.Pause == false);
                         break;
                     case EDelRepeatKeywordType.ThisStatusIsNow:
-                        _Three = _Primary.FindAll(p => p.Status == ESmallIcon.STATUS_EFFECT);
+                        tMatches = aSourceList.FindAll(p => p.Status == ESmallIcon.STATUS_EFFECT);
                         break;
                     case EDelRepeatKeywordType.ThisStatusIsPre:
-                        _Three = _Primary.FindAll(p => p.Status == ESmallIcon.STATUS_NOT_EFFECT );
+                        tMatches = aSourceList.FindAll(p => p.Status == ESmallIcon.STATUS_NOT_EFFECT );
                         break;
                     case EDelRepeatKeywordType.Reserve:
-                        _Three = _Primary.FindAll(p => p.IsParity == EIsParity.Yes);
+                        tMatches = aSourceList.FindAll(p => p.IsParity == EIsParity.Yes);
                         break;
 
                 }
@@ -690,11 +689,11 @@ namespace Editor.BLL.EditorDB
                 // with two or more matches the method returns null, and the caller leaves that
                 // whole group alone. For example, three copies where two are paused give no pick
                 // under the pause type.
-                if (_Three != null && _Three.Count == 1)
+                if (tMatches != null && tMatches.Count == 1)
                 {
-                    _Quaternary = _Three[0];
+                    tPick = tMatches[0];
                 }
-                return _Quaternary;
+                return tPick;
             }
             catch (Exception tE)
             {
