@@ -1,7 +1,3 @@
-using System.Data.Common;
-using System.Security.AccessControl;
-using System.Security.Principal;
-
 namespace Editor.Domain.EditorUser
 {
     /// <summary>

@@ -3,7 +3,7 @@ using Pro.Common;
 using System;
 using System.IO;
 using System.Text;
-using Editor.Domain.Common;
+using Editor.Domain.Common.Import;
 
 namespace Editor.BLL.ImportExport.Batch
 {
@@ -20,9 +20,9 @@ namespace Editor.BLL.ImportExport.Batch
         /// cancel or an exception it returns Result false with Message set, and aSB may already
         /// hold part of the file.
         /// </summary>
-        public  Editor.Domain.Common.Import.ImportResult Import (TaskCommand aComm, string aPath, ref StringBuilder aSB) 
+        public ImportResult Import(TaskCommand aComm, string aPath, ref StringBuilder aSB) 
         {
-            Editor.Domain.Common.Import.ImportResult imRes = new Editor.Domain.Common.Import.ImportResult();
+            ImportResult imRes = new ImportResult();
 
             // Starts at 1 so the progress total is not zero if GetMaxCount throws before it is
             // set.
@@ -32,11 +32,11 @@ namespace Editor.BLL.ImportExport.Batch
             {
                 // Must run before the read: besides checking the file, it sets fileEncoding, which
                 // both GetMaxCount and ReadLines use.
-                string file = Check(aPath);
-                if (!string.IsNullOrEmpty(file))
+                string checkMessage = Check(aPath);
+                if (!string.IsNullOrEmpty(checkMessage))
                 {
                     imRes.Result = false;
-                    imRes.Message = file;
+                    imRes.Message = checkMessage;
                     return imRes;
                 }
 
